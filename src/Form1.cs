@@ -1092,6 +1092,12 @@ namespace WindowsApplication1
                     case ComState_Ready:
                         break;
                     case ComState_WaitForRX:
+                        // Mono raises no DataReceived: hand it the waiting bytes here
+                        if (Type.GetType("Mono.Runtime") != null && SerialPort1.IsOpen && SerialPort1.BytesToRead > 0)
+                        {
+                            SerialPort1_DataReceived(SerialPort1, null);
+                        }
+
                         if (Serial_Recive_Start)
                         {
                             if (Serial_Recive_TMOUT > 0)
