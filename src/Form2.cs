@@ -60,11 +60,11 @@ namespace WindowsApplication1
         // take Form1's port while the dialog is shown; Form1.Button6_Click hands it back
         private void Form2_VisibleChanged(object sender, EventArgs e)
         {
-            Form1 main = My.MyProject.Forms.Form1;
             if (!Visible)
             {
                 return;
             }
+            Form1 main = My.MyProject.Forms.Form1;
             Text = main.Get_Local_String("通信测试");
             Button1.Text = main.Get_Local_String("发送");
             if (main.SerialPort1.IsOpen)
