@@ -940,18 +940,39 @@ namespace WindowsApplication1
             }
             else
             {
-                SerialPort1.PortName = ComboBox1.Text;
-                if (CheckBox1.Checked)
+                try
                 {
-                    SerialPort1.RtsEnable = true;
+                    SerialPort1.PortName = ComboBox1.Text;
+                    if (CheckBox1.Checked)
+                    {
+                        SerialPort1.RtsEnable = true;
+                    }
+                    else
+                    {
+                        SerialPort1.RtsEnable = false;
+                    }
+
+                    if (CheckBox2.Checked)
+                    {
+                        SerialPort1.DtrEnable = true;
+                    }
+                    else
+                    {
+                        SerialPort1.DtrEnable = false;
+                    }
+
+                    SerialPort1.Open();
+                }
+                catch (System.Exception ex)
+                {
+                    Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
+
+                    System.Windows.Forms.MessageBox.Show(Get_Local_String("操作失败"), Get_Local_String("串口未打开"));
+
+                    Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
+                    return;
                 }
 
-                if (CheckBox2.Checked)
-                {
-                    SerialPort1.DtrEnable = true;
-                }
-
-                SerialPort1.Open();
                 Button1.Text = Get_Local_String("关闭串口");
                 ComboBox1.Enabled = false;
             }
@@ -1002,7 +1023,7 @@ namespace WindowsApplication1
             {
                 checked
                 {
-                    byte[] buff = new byte[39] {
+                    byte[] buff = new byte[40] {
 						0x3,
 						0x8,
 						0x8,
@@ -1019,6 +1040,7 @@ namespace WindowsApplication1
 						0x0,
 						0x0,
 						0x1,
+						0x0,
 						0x0,
 						0x0,
 						0x0,

@@ -1,8 +1,9 @@
 // Stand-in for the wireless serial module (a device, not rebuilt): it talks through its standard
 // input and output, which socat joins to a pseudo-terminal (stubs/module.sh). A frame is taken as
 // whole after 50 ms of silence. Read (01) is answered with the request's first 7 bytes, the 32 stored
-// parameter bytes and the sum; a 03 frame's data bytes are stored and the frame comes back as it came,
-// as does reset (08). A command frame with a wrong sum is ignored; any other bytes come back unchanged.
+// parameter bytes and the sum; a 03 frame's data bytes (as many as its byte 6 counts) are stored and the
+// frame comes back as it came, as does reset (08). A command frame with a wrong sum, or a 03 frame whose
+// length is not 7 + byte 6 + 1, is ignored; any other bytes come back unchanged.
 using System;
 using System.IO;
 using System.Threading.Tasks;
@@ -59,7 +60,7 @@ static class Module
         {
             return frame;
         }
-        if (frame.Length < 6 || frame[frame.Length - 1] != Sum(frame, frame.Length - 1))
+        if (frame.Length < 6 || frame[frame.Length - 1] != Sum(frame, frame.Length - 1) || (frame[0] == 3 && frame.Length != frame[6] + 8))
         {
             return new byte[0];
         }
@@ -71,9 +72,9 @@ static class Module
             reply[39] = Sum(reply, 39);
             return reply;
         }
-        if (frame[0] == 3 && frame.Length > 8)
+        if (frame[0] == 3)
         {
-            Array.Copy(frame, 7, Stored, 0, Math.Min(frame.Length - 8, 32));
+            Array.Copy(frame, 7, Stored, 0, Math.Min((int)frame[6], 32));
         }
         return frame;
     }

@@ -69,10 +69,20 @@ public class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void Button1OpensAndClosesThePort()
+    public void Button1OpensAndClosesThePortAndSaysSoWhenItCannot()
     {
+        object[] opened = null, closed = null, failed = null;
+        Ui.Run(() =>
+        {
+            Form1 form = WindowsApplication1.My.MyProject.Forms.Form1;
+            form.Show();
+            form.EnglishToolStripMenuItem.PerformClick();
+            form.ComboBox1.Items.Add(Port);
+            form.ComboBox1.SelectedItem = Port;
+            string box = Ui.Box(form.Button1.PerformClick);
+            failed = new object[] { box, form.SerialPort1.IsOpen, form.Button1.Text, form.ComboBox1.Enabled };
+        });
         StartModule();
-        object[] opened = null, closed = null;
         Ui.Run(() =>
         {
             Form1 form = Open();
@@ -80,6 +90,7 @@ public class ModuleTests : IDisposable
             form.Button1.PerformClick();
             closed = new object[] { form.SerialPort1.IsOpen, form.Button1.Text, form.ComboBox1.Enabled };
         });
+        Assert.Equal(new object[] { "Serial port not open|Operation failed", false, "Open Port", true }, failed);
         Assert.Equal(new object[] { true, "Close Port", false }, opened);
         Assert.Equal(new object[] { false, "Open Port", true }, closed);
     }
