@@ -72,20 +72,16 @@ public class ModuleTests : IDisposable
     public void Button1OpensAndClosesThePortAndSaysSoWhenItCannot()
     {
         object[] opened = null, closed = null, failed = null;
+        Form1 form = null;
         Ui.Run(() =>
         {
-            Form1 form = WindowsApplication1.My.MyProject.Forms.Form1;
-            form.Show();
-            form.EnglishToolStripMenuItem.PerformClick();
-            form.ComboBox1.Items.Add(Port);
-            form.ComboBox1.SelectedItem = Port;
-            string box = Ui.Box(form.Button1.PerformClick);
+            string box = Ui.Box(() => form = Open());
             failed = new object[] { box, form.SerialPort1.IsOpen, form.Button1.Text, form.ComboBox1.Enabled };
         });
         StartModule();
         Ui.Run(() =>
         {
-            Form1 form = Open();
+            form.Button1.PerformClick();
             opened = new object[] { form.SerialPort1.IsOpen, form.Button1.Text, form.ComboBox1.Enabled };
             form.Button1.PerformClick();
             closed = new object[] { form.SerialPort1.IsOpen, form.Button1.Text, form.ComboBox1.Enabled };
