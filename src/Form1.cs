@@ -47,7 +47,7 @@ namespace WindowsApplication1
 			};
             ComSelect = 0;
             Serial_Recive_Buffer = new byte[256];
-            Serial_Recice_Count = 0;
+            Serial_Recive_Count = 0;
             Serial_Recive_Start = false;
             Serial_Recive_TMOUT = 0;
             CMD_READ = new byte[] {
@@ -884,7 +884,7 @@ namespace WindowsApplication1
         private const byte ComState_WaitForRX = 2;
         private const byte ComState_RX = 3;
         private byte[] Serial_Recive_Buffer;
-        private byte Serial_Recice_Count;
+        private byte Serial_Recive_Count;
         private bool Serial_Recive_Start;
         private ushort Serial_Recive_TMOUT;
         private byte[] CMD_READ;
@@ -1150,7 +1150,7 @@ namespace WindowsApplication1
                         break;
                     case ComState_RX:
                         ComSelect = ComState_Close;
-                        if (CheckSUM(Serial_Recive_Buffer, Serial_Recice_Count))
+                        if (CheckSUM(Serial_Recive_Buffer, Serial_Recive_Count))
                         {
                             RX_Anlyze();
                             System.Windows.Forms.MessageBox.Show(Get_Local_String("操作成功"));
@@ -1170,8 +1170,8 @@ namespace WindowsApplication1
             {
                 Serial_Recive_TMOUT = 2;
                 byte ReadLength = System.Convert.ToByte(SerialPort1.BytesToRead);
-                Serial_Recice_Count += ReadLength;
-                SerialPort1.Read(Serial_Recive_Buffer, (int)Serial_Recice_Count - ReadLength, ReadLength);
+                Serial_Recive_Count += ReadLength;
+                SerialPort1.Read(Serial_Recive_Buffer, (int)Serial_Recive_Count - ReadLength, ReadLength);
                 Serial_Recive_Start = true;
             }
         }
@@ -1182,7 +1182,7 @@ namespace WindowsApplication1
             {
                 Serial_Recive_TMOUT = 20;
                 data[data.Length - 1] = GetSUM(data, System.Convert.ToByte(data.Length - 1));
-                Serial_Recice_Count = 0;
+                Serial_Recive_Count = 0;
                 Serial_Recive_Start = false;
                 SerialPort1.Write(data, 0, data.Length);
                 ComSelect = ComState_WaitForRX;
