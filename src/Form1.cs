@@ -45,7 +45,7 @@ namespace WindowsApplication1
 				2,
 				0
 			};
-            ComSelect = 0;
+            ComSelect = ComState_Init;
             Serial_Recive_Buffer = new byte[256];
             Serial_Recive_Count = 0;
             Serial_Recive_Start = false;
@@ -110,7 +110,7 @@ namespace WindowsApplication1
 				0x34,
 				0x0
 			};
-            Option_Select = 0;
+            Option_Select = Option_Null;
             InitializeComponent();
         }
         // 窗体重写 dispose 以清理组件列表。
