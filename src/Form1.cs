@@ -905,7 +905,7 @@ namespace WindowsApplication1
             {
                 for (i = 0; i <= Len - 1; i++)
                 {
-                    temp = System.Convert.ToUInt32(temp + data[i]);
+                    temp += data[i];
                 }
 
                 return Convert.ToByte(temp % 256);
@@ -917,10 +917,8 @@ namespace WindowsApplication1
             Local = CultureInfo.InstalledUICulture.IetfLanguageTag;
             Apply_Language(Local);
 
-            string i;
-            foreach (string i_loopVariable in SerialPort.GetPortNames())
+            foreach (string i in SerialPort.GetPortNames())
             {
-                i = i_loopVariable;
                 ComboBox1.Items.Add(i);
             }
 
@@ -1171,7 +1169,7 @@ namespace WindowsApplication1
                 Serial_Recive_TMOUT = 2;
                 byte ReadLength = System.Convert.ToByte(SerialPort1.BytesToRead);
                 Serial_Recive_Count += ReadLength;
-                SerialPort1.Read(Serial_Recive_Buffer, (int)Serial_Recive_Count - ReadLength, ReadLength);
+                SerialPort1.Read(Serial_Recive_Buffer, Serial_Recive_Count - ReadLength, ReadLength);
                 Serial_Recive_Start = true;
             }
         }
@@ -1193,9 +1191,7 @@ namespace WindowsApplication1
         {
             checked
             {
-                byte a = GetSUM(buff, System.Convert.ToByte(len - 1));
-
-                if (buff[len - 1] == a)
+                if (buff[len - 1] == GetSUM(buff, System.Convert.ToByte(len - 1)))
                 {
                     return true;
                 }
@@ -1257,7 +1253,7 @@ namespace WindowsApplication1
         // apply language to all texts
         public void Apply_Language(string DSC_Language)
         {
-            if ((0 == (string.CompareOrdinal(DSC_Language, "zh-CN"))))
+            if (string.CompareOrdinal(DSC_Language, "zh-CN") == 0)
             {
                 GroupBox1.Text = Language.GetString_From_EN(GroupBox1.Text);
                 GroupBox2.Text = Language.GetString_From_EN(GroupBox2.Text);
